@@ -1,5 +1,95 @@
 namespace AxGCallerID1C
 {
+    #region Wrapper class
+
+    public class AxGCallerID_Component : System.Windows.Forms.AxHost
+    {
+        private System.Windows.Forms.AxHost.ConnectionPointCookie cookie;
+
+        public AxGCallerID_Component() : base(typeof(GCallerID1C.GCallerID_ComponentClass).GUID.ToString())
+        {
+        }
+
+        public event System.EventHandler OnActivate;
+        public new event System.EventHandler OnClick;
+        public event System.EventHandler OnCreate;
+        public event System.EventHandler OnDblClick;
+        public event System.EventHandler OnDestroy;
+        public event System.EventHandler OnDeactivate;
+        public new event IGCallerID_ComponentEvents_OnKeyPressEventHandler OnKeyPress;
+        public new event System.EventHandler OnPaint;
+        public event IGCallerID_ComponentEvents_OnCallerIDEventHandler OnCallerID;
+        public event IGCallerID_ComponentEvents_OnDeviceConnectionEventHandler OnDeviceConnection;
+        public event IGCallerID_ComponentEvents_OnDeviceDisconnectedEventHandler OnDeviceDisconnected;
+
+        protected override void CreateSink()
+        {
+            cookie = new System.Windows.Forms.AxHost.ConnectionPointCookie(GetOcx(), new AxGCallerID_ComponentEventMulticaster(this), typeof(GCallerID1C.IGCallerID_ComponentEvents));
+        }
+
+        protected override void DetachSink()
+        {
+            cookie.Disconnect();
+        }
+
+        internal void RaiseOnOnActivate(object sender, System.EventArgs e)
+        {
+            OnActivate?.Invoke(sender, e);
+        }
+
+        internal void RaiseOnOnClick(object sender, System.EventArgs e)
+        {
+            OnClick?.Invoke(sender, e);
+        }
+
+        internal void RaiseOnOnCreate(object sender, System.EventArgs e)
+        {
+            OnCreate?.Invoke(sender, e);
+        }
+
+        internal void RaiseOnOnDblClick(object sender, System.EventArgs e)
+        {
+            OnDblClick?.Invoke(sender, e);
+        }
+
+        internal void RaiseOnOnDestroy(object sender, System.EventArgs e)
+        {
+            OnDestroy?.Invoke(sender, e);
+        }
+
+        internal void RaiseOnOnDeactivate(object sender, System.EventArgs e)
+        {
+            OnDeactivate?.Invoke(sender, e);
+        }
+
+        internal void RaiseOnOnKeyPress(object sender, IGCallerID_ComponentEvents_OnKeyPressEvent e)
+        {
+            OnKeyPress?.Invoke(sender, e);
+        }
+
+        internal void RaiseOnOnPaint(object sender, System.EventArgs e)
+        {
+            OnPaint?.Invoke(sender, e);
+        }
+
+        internal void RaiseOnOnCallerID(object sender, IGCallerID_ComponentEvents_OnCallerIDEvent e)
+        {
+            OnCallerID?.Invoke(sender, e);
+        }
+
+        internal void RaiseOnOnDeviceConnection(object sender, IGCallerID_ComponentEvents_OnDeviceConnectionEvent e)
+        {
+            OnDeviceConnection?.Invoke(sender, e);
+        }
+
+        internal void RaiseOnOnDeviceDisconnected(object sender, IGCallerID_ComponentEvents_OnDeviceDisconnectedEvent e)
+        {
+            OnDeviceDisconnected?.Invoke(sender, e);
+        }
+    }
+
+    #endregion
+
     #region EventMulticaster class
 
     /// <summary>
@@ -114,6 +204,60 @@ namespace AxGCallerID1C
     public delegate void IGCallerID_ComponentEvents_OnDeviceDisconnectedEventHandler(object sender, IGCallerID_ComponentEvents_OnDeviceDisconnectedEvent e);
 
     public delegate void IGCallerID_ComponentEvents_OnKeyPressEventHandler(object sender, IGCallerID_ComponentEvents_OnKeyPressEvent e);
+
+    #endregion
+
+    #region Event argument classes
+
+    public class IGCallerID_ComponentEvents_OnKeyPressEvent
+    {
+        public short key;
+
+        public IGCallerID_ComponentEvents_OnKeyPressEvent(short key)
+        {
+            this.key = key;
+        }
+    }
+
+    public class IGCallerID_ComponentEvents_OnCallerIDEvent
+    {
+        public string callDate;
+        public string callTime;
+        public string devSerialNo;
+        public string lineNo;
+        public string phoneNo;
+        public string otherInfo;
+
+        public IGCallerID_ComponentEvents_OnCallerIDEvent(string callDate, string callTime, string devSerialNo, string lineNo, string phoneNo, string otherInfo)
+        {
+            this.callDate = callDate;
+            this.callTime = callTime;
+            this.devSerialNo = devSerialNo;
+            this.lineNo = lineNo;
+            this.phoneNo = phoneNo;
+            this.otherInfo = otherInfo;
+        }
+    }
+
+    public class IGCallerID_ComponentEvents_OnDeviceConnectionEvent
+    {
+        public string devSerialNo;
+
+        public IGCallerID_ComponentEvents_OnDeviceConnectionEvent(string devSerialNo)
+        {
+            this.devSerialNo = devSerialNo;
+        }
+    }
+
+    public class IGCallerID_ComponentEvents_OnDeviceDisconnectedEvent
+    {
+        public string devSerialNo;
+
+        public IGCallerID_ComponentEvents_OnDeviceDisconnectedEvent(string devSerialNo)
+        {
+            this.devSerialNo = devSerialNo;
+        }
+    }
 
     #endregion
 }
