@@ -93,7 +93,7 @@ namespace AxGCallerID1C
     #region EventMulticaster class
 
     /// <summary>
-    /// 'AxHost.EventProxy' raises the events on this object when events are raised by the embedded 
+    /// 'AxHost.ConnectionPointCookie' raises the events on this object when events are raised by the embedded 
     /// ActiveX control. You must link the events on this object to the event delegates in the container.
     /// </summary>
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
